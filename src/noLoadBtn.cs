@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class noLoadBtn : MonoBehaviour
+{
+    public Button Btn;
+
+    public Canvas Can2;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        Btn.onClick.AddListener(TaskOnClick);
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    void TaskOnClick()
+    {
+       Invoke("goSelect", 0.5f);
+    }
+    void goSelect()
+    {
+        //中断データ消す
+        titleMain.LoadPopFlg = 0;
+
+        //確認を消す
+        Can2.enabled = false;
+
+        PlayerPrefs.SetInt("NowStage", 0);
+        PlayerPrefs.Save();        
+
+        SceneManager.LoadScene("Select");
+    }
+
+}
