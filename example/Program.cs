@@ -140,7 +140,7 @@ public static class Program
             return "camera rect " + Show(camera.rect.x) + "," + Show(camera.rect.y) + "," + Show(camera.rect.width) + "," + Show(camera.rect.height);
         }
         // The game's own scripts, with their public fields as the inspector shows them.
-        var fields = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => !f.IsNotSerialized && f.DeclaringType.Assembly != typeof(Component).Assembly);
+        var fields = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => !f.IsDefined(typeof(NonSerializedAttribute), false) && f.DeclaringType.Assembly != typeof(Component).Assembly);
         return c.GetType().Name + fields.Aggregate("", (all, f) => all + " " + f.Name + "=" + Show(f.GetValue(c)));
     }
 
