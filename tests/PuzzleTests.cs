@@ -128,7 +128,7 @@ public class PuzzleTests : Play
         Do("click AllRotate");
         Drag(Pieces()[0], Slot(main, 1).x, Slot(main, 1).y);
         Drag(Pieces()[1], 1f, -1f);
-        var before = Pieces().Select(p => (p.transform.position.x, p.transform.position.y, p.Kakudo, p.spriteRenderer.sortingOrder, p.OkFlg)).ToArray();
+        var before = Saved();
         Do("click End");
         Do("click Save");
         Assert.NotNull(Get<titleMain>("Main"));
@@ -137,8 +137,13 @@ public class PuzzleTests : Play
         Program.Start();
         Do("click Start");
         Do("click Continue");
-        Assert.Equal(before, Pieces().Select(p => (p.transform.position.x, p.transform.position.y, p.Kakudo, p.spriteRenderer.sortingOrder, p.OkFlg)).ToArray());
+        Assert.Equal(before, Saved());
         Assert.Equal((1, 2, 2), (pazuMain.Stage, pazuMain.Mode, pazuMain.Stella));
+    }
+
+    static (float, float, int, int, int)[] Saved()
+    {
+        return Pieces().Select(p => (p.transform.position.x, p.transform.position.y, p.Kakudo, p.spriteRenderer.sortingOrder, p.OkFlg)).ToArray();
     }
 
     [Fact]
