@@ -23,9 +23,9 @@ public class canLoadBtn : MonoBehaviour
     void TaskOnClick()
     {
         //ポップアップキャンセル
-        Invoke("goSelect", 0.5f);
+        Invoke("cancelPopup", 0.5f);
     }
-    void goSelect(){
+    void cancelPopup(){
 
         titleMain.LoadPopFlg = 0;
 

@@ -31,7 +31,7 @@ public class endBtn : MonoBehaviour
 
         if (Main.GetComponent<pazuMain>().ClearFlg == 1)
         {
-            Invoke("goTitle", 0.5f);
+            Invoke("goSelect", 0.5f);
 
             return;
         }
@@ -43,7 +43,7 @@ public class endBtn : MonoBehaviour
         Can2.enabled = true;
 
     }
-    void goTitle(){
+    void goSelect(){
         SceneManager.LoadScene("Select");
     }
 }

@@ -22,9 +22,9 @@ public class noSaveBtn : MonoBehaviour
 
     void TaskOnClick()
     {
-        Invoke("goTitle", 0.5f);
+        Invoke("goSelect", 0.5f);
     }
-    void goTitle()
+    void goSelect()
     {
         pazuMain.EndPopFlg = 0;
 
