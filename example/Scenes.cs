@@ -64,7 +64,7 @@ public static class Scenes
         main.Motoe2 = Picture<readMotoe>("Motoe2", false);
         main.ClrTxt = Add<Text>("ClearText");
         main.SpStella = Stars();
-        Btn<allRate>("AllRotate");
+        Btn<allRotate>("AllRotate");
         showPic hint = Btn<showPic>("Hint");
         hint.Motoe = motoe;
         hint.Main = main.gameObject;

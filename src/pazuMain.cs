@@ -237,7 +237,7 @@ public class pazuMain : MonoBehaviour
 
     }
 
-    public void allrate()
+    public void allRotate()
     {
         for (int i = 0; i < PazKazu; i++)
         {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public class allRate : MonoBehaviour {
+public class allRotate : MonoBehaviour {
     public GameObject Main;
     public Button Btn;
 
@@ -38,7 +38,7 @@ public class allRate : MonoBehaviour {
             Main.GetComponent<pazuMain>().showStella();
         }
 
-        Main.GetComponent<pazuMain>().allrate();
+        Main.GetComponent<pazuMain>().allRotate();
 
     }
 }
