@@ -104,8 +104,7 @@ public class parts : MonoBehaviour
 
         if((Kakudo % 90) != 0)
         {
-            int Tmp = ((Kakudo + 45) / 90);
-            Kakudo = Tmp * 90;
+            Kakudo = (Kakudo + 45) / 90 * 90;
             Kakudo %= 360;
             transform.rotation = Quaternion.Euler(0, 0, Kakudo);
 

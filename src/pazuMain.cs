@@ -205,14 +205,12 @@ public class pazuMain : MonoBehaviour
             // キー名を定義
             string Order = "Order" + i.ToString();
 
-            int TmpOrder = PlayerPrefs.GetInt(Order, 0);
-            Parts[i].GetComponent<parts>().Odr = TmpOrder;
+            Parts[i].GetComponent<parts>().Odr = PlayerPrefs.GetInt(Order, 0);
 
             // キー名を定義
             string OkFlg = "OkFlg" + i.ToString();
 
-            int TmpFlg = PlayerPrefs.GetInt(OkFlg, 0);
-            Parts[i].GetComponent<parts>().OkFlg = TmpFlg;
+            Parts[i].GetComponent<parts>().OkFlg = PlayerPrefs.GetInt(OkFlg, 0);
 
         }
 
