@@ -20,7 +20,7 @@ public class selStage : MonoBehaviour
     void Start()
     {
         Can2 = GameObject.Find("Canvas2").GetComponent<Canvas>();
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < Btn.Length; i++)
         {
             Btn[i] = GameObject.Find("MdBtn" + i.ToString());
         }
@@ -69,7 +69,7 @@ public class selStage : MonoBehaviour
 
         pazuMain.Stage = Stg;
 
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < Btn.Length; i++)
         {
             if (Mod[i])
             {
